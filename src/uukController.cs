@@ -9,10 +9,10 @@ public class uukController : EnemyController
 {
     public bool isActive; // 激活状态
     /// <summary>
-    /// The bands below read the countdown as running down from 60, the value it is reset to when it
+    /// The countdown runs down from 60, as the bands below read it, and is reset to 60 when it
     /// reaches zero.
     /// </summary>
-    public float timer = 0f; // 统一的计时器
+    public float timer = 60f; // 统一的计时器
     public bool flag;
 
     public GameObject prefabA; // 预制体A
