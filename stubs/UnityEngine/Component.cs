@@ -61,8 +61,12 @@ namespace UnityEngine
             {
                 foreach (MethodInfo m in type.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                 {
+                    if (m.Name != method)
+                    {
+                        continue;
+                    }
                     int count = m.GetParameters().Length;
-                    if (m.Name == method && count <= args.Length)
+                    if (count <= args.Length)
                     {
                         m.Invoke(this, BindingFlags.DoNotWrapExceptions, null, args.Take(count).ToArray(), null);
                         return;
