@@ -22,8 +22,10 @@ public class Sa : MonoBehaviour
 
     private void Awake()
     {
-        // The target is found in Awake so it is set before any Act call.
+        // The target is found in Awake so it is set before any Act call, and the EnemyController
+        // of the boss the orb spawns under so that an orb still on the ring can hurt the player.
         target = GameObject.FindGameObjectWithTag("Pointer").transform;
+        enemyController = GetComponentInParent<EnemyController>();
     }
 
     void Update()

@@ -157,6 +157,12 @@ public class EnemyTests
         Assert.Equal(2f, Vector2.Distance(first.transform.position, boss.transform.position), 3);
         Assert.True(first.transform.position.y > 0.5f);
 
+        // An orb still on the spinning ring hurts the player too.
+        GameObject spinning = Expect.Tagged("Orb")[3];
+        Level.Touch(spinning, level.player);
+        Assert.True(spinning == null);
+        Assert.Equal(new[] { 2, 2, 1 }, Expect.Points());
+
         // Then the orbs leave it one by one, straight at the pointer.
         Level.Run(0.3f);
         Assert.True(first.transform.parent == boss.transform);
@@ -165,7 +171,7 @@ public class EnemyTests
 
         Level.Touch(first, level.player);
         Assert.True(first == null);
-        Assert.Equal(new[] { 2, 2, 1 }, Expect.Points());
+        Assert.Equal(new[] { 2, 2, 0 }, Expect.Points());
 
         Level.Run(55f);
         Assert.True(boss.ed.activeSelf);

@@ -15,6 +15,15 @@ namespace UnityEngine
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
 
+        /// <summary>
+        /// The first T on this object or, going up, on one of its parents.
+        /// </summary>
+        public T GetComponentInParent<T>()
+        {
+            T found = GetComponent<T>();
+            return found != null || transform.parent is null ? found : transform.parent.GetComponentInParent<T>();
+        }
+
         public bool CompareTag(string tag) => gameObject.CompareTag(tag);
 
         /// <summary>
