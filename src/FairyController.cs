@@ -16,7 +16,7 @@ public class FairyController : EnemyController
 
     public float dis;
 
-    private GameObject player;
+    private GameObject pointer;
 
 
     /// <summary>
@@ -31,7 +31,7 @@ public class FairyController : EnemyController
     void Start()
     {
         // The aim target is the object tagged Pointer, and Update reads it every frame.
-        player = GameObject.FindGameObjectWithTag("Pointer");
+        pointer = GameObject.FindGameObjectWithTag("Pointer");
         flag = false;
         waitTimeCounter = 0;
         RandomizeWaitTime(); // Set the initial random wait time
@@ -39,7 +39,7 @@ public class FairyController : EnemyController
 
     void Update()
     {
-        dis = Vector2.Distance(transform.position, player.transform.position);
+        dis = Vector2.Distance(transform.position, pointer.transform.position);
         if (dis <= shotdis)
         {
             // The counter only advances while in range, so time spent out of range does not bring
