@@ -17,8 +17,8 @@ public class BallMouse : MonoBehaviour
     private float lerpspeed;
     private Vector3 target;
     private Vector2 direction;
-    private Quaternion targetRoation;
-    private bool flag;
+    private Quaternion targetRotation;
+    private bool isLaunched;
     public bool spd;
     public bool tie;
     public bool yidong;
@@ -29,7 +29,7 @@ public class BallMouse : MonoBehaviour
 
     void Start()
     {
-        flag = false;
+        isLaunched = false;
         yidong = true;
         spd = true;
         isClear = true;
@@ -76,11 +76,11 @@ public class BallMouse : MonoBehaviour
             spd = true;
         }
         
-        if (flag)
+        if (isLaunched)
         {
             target = pointer.transform.position;
             direction = target - transform.position;
-            targetRoation = Quaternion.Euler(0,0,Mathf.Atan2(direction.y, direction.x)*Mathf.Rad2Deg);
+            targetRotation = Quaternion.Euler(0,0,Mathf.Atan2(direction.y, direction.x)*Mathf.Rad2Deg);
             
             // MoveTowards lands exactly on target, and Vector3 equality allows a small tolerance,
             // so motion and turning stop on arrival.
@@ -88,7 +88,7 @@ public class BallMouse : MonoBehaviour
             {
                 // Eases the turn: with lerpspeed 10 at 60 fps, each frame closes about a sixth of
                 // the remaining angle.
-                transform.rotation = Quaternion.Lerp(transform.rotation, targetRoation, lerpspeed * Time.deltaTime);
+                transform.rotation = Quaternion.Lerp(transform.rotation, targetRotation, lerpspeed * Time.deltaTime);
                 transform.position = Vector2.MoveTowards(transform.position, target, speed * Time.deltaTime);
             }
         }
@@ -103,12 +103,12 @@ public class BallMouse : MonoBehaviour
 
     public void swch ()
     {
-        flag = true;
+        isLaunched = true;
     }
 
     public void swchoff ()
     {
-        flag = false;
+        isLaunched = false;
     }
 
     public void sped()
