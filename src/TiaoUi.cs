@@ -12,7 +12,7 @@ public class TiaoUi : MonoBehaviour
     public GameObject player;
     public bool isGround;
     private float timer;
-    private bool invins;
+    private bool isHidden;
     private float srtimer;
     void Start()
     {
@@ -21,15 +21,15 @@ public class TiaoUi : MonoBehaviour
         ct = 6f;
         timer = 0f;
         srtimer = 2f;
-        invins= false;
+        isHidden= false;
     }
 
     // Update is called once per frame
     void Update()
     {
-        // When full, the meter dims to half alpha after 1 s and hides after 2 s. invins then stops
+        // When full, the meter dims to half alpha after 1 s and hides after 2 s. isHidden then stops
         // the fade from repeating until a charge is used.
-        if(ct>=6f&&!invins)
+        if(ct>=6f&&!isHidden)
         {
             srtimer+=Time.deltaTime;
             if (srtimer>=1f&&srtimer<2f)
@@ -40,12 +40,12 @@ public class TiaoUi : MonoBehaviour
             {
                 sr.color=new Color(sr.color.r,sr.color.g,sr.color.b,0f);
                 srtimer=0f;
-                invins=true;
+                isHidden=true;
             }
         }
         else if (ct<6f)
         {
-            invins = false;
+            isHidden = false;
             sr.color=new Color(sr.color.r,sr.color.g,sr.color.b,1f);
         }
         GroundCheck groundcheck=player.GetComponent<GroundCheck>();
