@@ -15,8 +15,7 @@ public class AnimationController : MonoBehaviour
     {
         // Copies PlayerController.flag into the Animator bool Switch every frame, so the animation
         // follows it without events.
-        PlayerController playerController = player.GetComponent<PlayerController>();
-        Flag = playerController.flag;
+        Flag = player.GetComponent<PlayerController>().flag;
 
         animator.SetBool("Switch", Flag);
        

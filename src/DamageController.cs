@@ -22,9 +22,7 @@ public class DamageController : MonoBehaviour
         if (other.tag == "Player")
         {
             // Damage is applied once per entry; staying inside does not repeat it.
-            var PH = PlayerHealthController.instance;
-
-            PH.TakeDamage(damage);
+            PlayerHealthController.instance.TakeDamage(damage);
         }
     }
     

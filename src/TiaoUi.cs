@@ -48,8 +48,7 @@ public class TiaoUi : MonoBehaviour
             isHidden = false;
             sr.color=new Color(sr.color.r,sr.color.g,sr.color.b,1f);
         }
-        GroundCheck groundcheck=player.GetComponent<GroundCheck>();
-        isGround=groundcheck.isGrounded;
+        isGround=player.GetComponent<GroundCheck>().isGrounded;
         if(isGround)
         {
             // On the ground, one charge comes back each full second. The timer keeps running while
